@@ -1,11 +1,13 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Ralsatra.ApplicationFramework.Foundation.Events;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.TestSupport.Mocks;
 using Microsoft.Practices.Composite.Logging;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
@@ -24,9 +26,8 @@ namespace Ralsatra.ApplicationFramework.TestSupport.BaseClasses
         protected override IUnityContainer CreateContainerWithDefaultConfiguration()
         {
             var container = new UnityContainer();
-            // Reads the fixture's Container, not the local, so locators made after Setup wrap the
-            // container returned here.
-            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(Container));
+            // Wraps the container being configured, which Setup then keeps as the fixture's Container.
+            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
 
             // Each resolve creates and records a new mock, so GetMockByType for a logger throws
             // once it has been resolved twice.
@@ -42,7 +43,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.BaseClasses
 #pragma warning disable CS0618 // This check on Obsolete elements. Nothing to do here. We have to avoid a break in the base build.
             container.RegisterType<IUnitOfWorkFactory, UnitOfWorkFactoryMock>()
                      .RegisterType<IUnitOfWork, UnitOfWorkMock>()
-                     .RegisterType<UnitOfWorkMock>(new InjectionConstructor(typeof(UnitOfWork)));
+                     .RegisterType<UnitOfWorkMock>(new InjectionConstructor(typeof(IUnityContainer)));
 #pragma warning restore CS0618
             container.RegisterType<ITaskSchedulerProvider, TaskSchedulerProviderMock>(new ContainerControlledLifetimeManager());
 

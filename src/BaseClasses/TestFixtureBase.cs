@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Moq;
 using Ralsatra.ApplicationFramework.Foundation.Data;
@@ -12,6 +14,7 @@ using Ralsatra.ApplicationFramework.Foundation.Events;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.TestSupport.Mocks;
+using RS = Ralsatra.ApplicationFramework.TestSupport.Resources.Strings;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 
@@ -78,9 +81,9 @@ namespace Ralsatra.ApplicationFramework.TestSupport.BaseClasses
         {
             var container = new UnityContainer();
 
-            // The provider reads the Container property, which is only set after this method
-            // returns.
-            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(Container));
+            // The provider wraps the container being configured, as the Container property is only
+            // set after this method returns.
+            ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
 
             // Each resolve of a logger creates and records a fresh mock.
             container.RegisterType<ILoggerFacade>(new InjectionFactory(m => CreateMock<ILoggerFacade>().Object))

@@ -4,8 +4,10 @@ using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Logging;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Moq;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Events;
@@ -35,7 +37,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.BaseClasses
 
 			// set the mocked service locator
 			ServiceLocator.SetLocatorProvider(
-				() => new ServiceLocatorMock(this.Container));
+				() => new ServiceLocatorMock(container));
 
 			// Each resolve builds a new mock through CreateMock, so every consumer gets its own
 			// logger double rather than a shared one.

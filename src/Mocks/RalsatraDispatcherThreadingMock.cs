@@ -22,6 +22,11 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
         private bool disposed;
 
         /// <summary>
+        /// A delegate that takes no arguments and returns nothing.
+        /// </summary>
+        private delegate void NoArgDelegate();
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="RalsatraDispatcherThreadingMock"/> class.
         /// </summary>
         public RalsatraDispatcherThreadingMock()

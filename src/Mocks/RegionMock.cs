@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Practices.Composite.Regions;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.TestSupport.Resources.Strings;
+using static Ralsatra.ApplicationFramework.TestSupport.Resources.Strings;
 
 namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
 {

@@ -120,6 +120,17 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Resources
         }
 
         /// <summary>
+        /// Looks up the localized string 'InvalidResultOfMockFinding'.
+        /// </summary>
+        public static string InvalidResultOfMockFinding
+        {
+            get
+            {
+                return ResourceManager.GetString("InvalidResultOfMockFinding", _resourceCulture);
+            }
+        }
+
+        /// <summary>
         /// Looks up the localized string 'LogMessage_ExceptionFormat'.
         /// </summary>
         public static string LogMessage_ExceptionFormat

@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.TestSupport.Resources.Strings;
+using static Ralsatra.ApplicationFramework.TestSupport.Resources.Strings;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 

@@ -7,7 +7,7 @@ using System.Diagnostics.CodeAnalysis;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Internationalization;
 using System.Globalization;
-using Ralsatra.ApplicationFramework.TestSupport.Resources.Strings;
+using static Ralsatra.ApplicationFramework.TestSupport.Resources.Strings;
 
 namespace Ralsatra.ApplicationFramework.TestSupport.Utility
 {

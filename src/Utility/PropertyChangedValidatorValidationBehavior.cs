@@ -1,4 +1,3 @@
-using Ralsatra.ApplicationFramework.TestSupport.Utility.Internal;
 
 namespace Ralsatra.ApplicationFramework.TestSupport.Utility
 {

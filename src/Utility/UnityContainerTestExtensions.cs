@@ -1,10 +1,11 @@
 using System;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using System.Linq.Expressions;
-using Ralsatra.ApplicationFramework.Presentation.ViewModels;
+using Ralsatra.ApplicationFramework.TestSupport.Mocks;
 
 namespace Ralsatra.ApplicationFramework.TestSupport.Utility
 {
@@ -39,11 +40,11 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Utility
             string propertyName = PropertyHelper.GetPropertyName<TViewModel>(propertySelector);
 
             // Register the view model type and inject the mock view type through the property
-            Func<Type> mockViewResolutionFunc = () => typeof(MockView);
+            Func<Type> mockViewResolutionFunc = () => typeof(ViewMock);
 
             // Unity sets the injected property by name on each resolved TViewModel, so the name
             // from PropertyHelper must match that property exactly. The injected value is the
-            // delegate itself, which returns typeof(MockView) each time it is called.
+            // delegate itself, which returns typeof(ViewMock) each time it is called.
             container.RegisterType<TViewModel>(
                 new InjectionProperty(
                     propertyName,
