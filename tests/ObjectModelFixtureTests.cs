@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using CommonServiceLocator;
+using Moq;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Logging;
 using Microsoft.Practices.Composite.Presentation.Events;
@@ -7,6 +9,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
+using Ralsatra.ApplicationFramework.Foundation.Utility.ContextHelp;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.TestSupport.BaseClasses;
 using Ralsatra.ApplicationFramework.TestSupport.Mocks;
@@ -27,7 +30,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Tests
         }
 
         [TestMethod]
-        public void DefaultContainer_ResolvesTheFixtureMocks()
+        public void FixtureDefaultContainer()
         {
             Assert.AreSame(this.Container, this.containerAtSetup);
 
@@ -45,6 +48,70 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Tests
             Assert.IsInstanceOfType(this.Container.Resolve<IDispatcherFacade>(), typeof(DispatcherMock));
             Assert.IsInstanceOfType(this.Container.Resolve<IUnitOfWorkFactory>(), typeof(UnitOfWorkFactoryMock));
             Assert.AreSame(this.Container.Resolve<IGenericTransaction>(), this.Container.Resolve<IGenericTransaction>());
+        }
+
+        [TestMethod]
+        public void MockBookkeeping()
+        {
+            Mock<IHelpWrapper> created = this.CreateMock<IHelpWrapper>();
+
+            Assert.AreSame(created, this.GetCreatedMocksByType<IHelpWrapper>().Single());
+            Assert.AreSame(created.Object, this.GetCreatedMockObjectsByType<IHelpWrapper>().Single());
+            Assert.AreSame(created, this.GetMockByType<IHelpWrapper>());
+            var logger = this.Logger;
+            Assert.AreSame(logger, this.GetCreatedMockObjectsByType<IRalsatraLoggerFacade>().Last());
+        }
+
+        [TestMethod]
+        public void GetMockByType_NoneOrSeveralFound_ThrowsNamingTypeAndCount()
+        {
+            var none = Assert.ThrowsException<InvalidOperationException>(() => this.GetMockByType<IHelpWrapper>());
+            StringAssert.Contains(none.Message, typeof(IHelpWrapper).FullName);
+            StringAssert.Contains(none.Message, "0");
+
+            this.Container.Resolve<ILoggerFacade>();
+            this.Container.Resolve<ILoggerFacade>();
+            var several = Assert.ThrowsException<InvalidOperationException>(() => this.GetMockByType<ILoggerFacade>());
+            StringAssert.Contains(several.Message, typeof(ILoggerFacade).FullName);
+            StringAssert.Contains(several.Message, "2");
+        }
+
+        [TestMethod]
+        public void UnitOfWork()
+        {
+            using (IUnitOfWork unitOfWork = this.Container.Resolve<IUnitOfWorkFactory>().Create())
+            {
+                Assert.IsInstanceOfType(unitOfWork, typeof(UnitOfWorkMock));
+                IGenericTransaction first = unitOfWork.StartTransaction();
+                Assert.IsInstanceOfType(first, typeof(GenericTransactionMock));
+                Assert.AreNotSame(first, unitOfWork.StartTransaction());
+
+                first.Commit();
+                first.Rollback();
+                unitOfWork.Commit();
+                ((IDisposable)first).Dispose();
+                ((IDisposable)first).Dispose();
+            }
+        }
+    }
+
+    [TestClass]
+    public class FixtureWithoutUnitOfWorkMocksTests : ObjectModelTestFixtureBase
+    {
+        protected override bool ShouldUseUnitOfWorkAndTransactionMocks()
+        {
+            return false;
+        }
+
+        protected override void OnSetup()
+        {
+        }
+
+        [TestMethod]
+        public void ShouldUseUnitOfWorkAndTransactionMocks_False_LeavesThemUnregistered()
+        {
+            Assert.IsFalse(this.Container.IsRegistered<IUnitOfWorkFactory>());
+            Assert.IsFalse(this.Container.IsRegistered<IGenericTransaction>());
         }
     }
 }
