@@ -24,8 +24,8 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Tests
 
         protected override void OnSetup()
         {
-            // Resolving a logger creates a mock, so it needs the mock factory that Setup makes.
             this.containerAtSetup = this.Container;
+            // Resolving a logger creates a mock, so it needs the mock factory that Setup makes.
             this.Container.Resolve<IRalsatraLoggerFacade>();
         }
 

@@ -26,7 +26,8 @@ namespace Ralsatra.ApplicationFramework.TestSupport.BaseClasses
         protected override IUnityContainer CreateContainerWithDefaultConfiguration()
         {
             var container = new UnityContainer();
-            // Wraps the container being configured, which Setup then keeps as the fixture's Container.
+            // Wraps the container being configured, which Setup then keeps as the fixture's
+            // Container.
             ServiceLocator.SetLocatorProvider(() => new ServiceLocatorMock(container));
 
             // Each resolve creates and records a new mock, so GetMockByType for a logger throws
