@@ -15,7 +15,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Utility
     public static class UnityContainerTestExtensions
     {
         /// <summary>
-        /// Registers TViewModel so that instances resolved from the container report MockView as
+        /// Registers TViewModel so that instances resolved from the container report ViewMock as
         /// their associated view, letting tests resolve view models without real views.
         /// </summary>
         public static void InjectMockViewType<TViewModel>(this IUnityContainer container)
