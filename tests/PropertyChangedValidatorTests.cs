@@ -19,6 +19,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Tests
                 viewModel.Name = "a";
                 viewModel.Name = "b";
                 viewModel.RaiseAgeChanged();
+                viewModel.RaiseAllPropertiesChanged();
             }
 
             var once = new PropertyChangedValidator<TestViewModel>(viewModel);
@@ -59,6 +60,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Tests
 
             var unexpected = Assert.ThrowsException<PropertyChangedValidatorException>(() => viewModel.RaiseAgeChanged());
             StringAssert.Contains(unexpected.Message, "'Age'");
+            Assert.ThrowsException<PropertyChangedValidatorException>(() => viewModel.RaiseAllPropertiesChanged());
             var twice = Assert.ThrowsException<PropertyChangedValidatorException>(() => strict.Expect(x => x.Name).Never());
             StringAssert.Contains(twice.Message, "'Name'");
 

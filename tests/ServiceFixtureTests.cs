@@ -1,3 +1,5 @@
+using CommonServiceLocator;
+using Microsoft.Practices.Composite.Events;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.TestSupport.BaseClasses;
@@ -26,6 +28,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Tests
             Assert.AreNotSame(created, factory.Create());
 
             Assert.IsFalse(this.Container.IsRegistered<IGenericTransaction>());
+            Assert.AreSame(this.Container.Resolve<IEventAggregator>(), this.Container.Resolve<IServiceLocator>().GetInstance<IEventAggregator>());
         }
     }
 }

@@ -28,5 +28,10 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Tests
         {
             this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(this.Age)));
         }
+
+        public void RaiseAllPropertiesChanged()
+        {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(null));
+        }
     }
 }

@@ -27,6 +27,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Tests
         {
             Assert.AreSame(this.MockedRegionManager, this.Container.Resolve<IRegionManager>());
             Assert.AreSame(this.MockedRegionManager, ServiceLocator.Current.GetInstance<IRegionManager>());
+            Assert.AreSame(this.MockedRegionManager, this.Container.Resolve<IServiceLocator>().GetInstance<IRegionManager>());
 
             this.Container.Resolve<IRegionViewRegistry>().RegisterViewWithRegion("Main", () => "view");
             Assert.IsTrue(this.MockedRegionManager.Regions["Main"].Views.Contains("view"));

@@ -212,7 +212,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
             e.Handled = true;
             // Kept as text for a later CheckUnhandledExceptions. The list is never cleared, so
             // every later check fails again for the same errors.
-            _exceptions.Add(e.ToString());
+            _exceptions.Add(e.Exception.ToString());
         }
 
         /// <summary>
@@ -282,10 +282,12 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
         /// </summary>
         public void Dispose()
         {
-            // Dispose only closes the wait handle and leaves the dispatcher thread running.
-            // Shutdown is what ends the thread.
+            // Dispose shuts the dispatcher down, which ends its thread, and closes the wait
+            // handle.
             if (!disposed)
             {
+                this.Shutdown();
+
                 if (this.initialized != null)
                 {
                     this.initialized.Close();

@@ -272,11 +272,13 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
         /// <param name="view">The view.</param>
         public void Remove(Object view)
         {
-            // Removal raises neither Views nor ActiveViews notices, so listeners are not told a
-            // view has gone.
+            // Like Add, removal announces both Views and ActiveViews.
             if (this.viewMap.ContainsKey(view))
             {
                 this.viewMap.Remove(view);
+
+                OnPropertyChanged("Views");
+                OnPropertyChanged("ActiveViews");
             }
             else
             {

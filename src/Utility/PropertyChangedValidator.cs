@@ -169,13 +169,13 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Utility
             // In Strict mode, any notification for a property without an expectation throws inside
             // the source object's event raise, so the test fails where the change happens. Loose
             // mode ignores such notifications.
-            if (this.validationBehavior == PropertyChangedValidatorValidationBehavior.Strict && !this.propertyExpectations.ContainsKey(e.PropertyName))
+            if (this.validationBehavior == PropertyChangedValidatorValidationBehavior.Strict && (e.PropertyName == null || !this.propertyExpectations.ContainsKey(e.PropertyName)))
             {
                 throw new PropertyChangedValidatorException(new RalsatraMessage(MessageKeys.PropertyChangedValidator_UnexpectedChangeOfPropertyException, e.PropertyName).ToString(CultureInfo.InvariantCulture));
             }
 
             // If any expectation exists for specific property increment the count
-            if (this.propertyExpectations.ContainsKey(e.PropertyName))
+            if (e.PropertyName != null && this.propertyExpectations.ContainsKey(e.PropertyName))
             {
                 // A notification with a null property name is not matched against the dictionary;
                 // in Loose mode it is simply ignored.
