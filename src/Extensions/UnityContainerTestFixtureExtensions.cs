@@ -23,9 +23,9 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Extensions
             string propName = PropertyHelper.GetPropertyName<TViewModel>(vm => vm.GetAssociatedViewType);
             // Wrapped in a delegate so Unity injects the value as is; a bare Type would be
             // resolved as a dependency instead.
-            Func<Type> addOnValue = () => typeof(ViewMock);
+            Func<Type> mockViewResolutionFunc = () => typeof(ViewMock);
             
-            container.RegisterType<TViewModel>(new InjectionProperty(propName, addOnValue));
+            container.RegisterType<TViewModel>(new InjectionProperty(propName, mockViewResolutionFunc));
         }
     }
 }
