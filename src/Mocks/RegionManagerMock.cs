@@ -84,8 +84,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
         {
             // The new manager starts with its own defaults, so CreateTabRegions is false there
             // whatever it is here.
-            IRegionManager manager = new RegionManagerMock();
-            return manager;
+            return new RegionManagerMock();
         }
 
         #endregion Methods 

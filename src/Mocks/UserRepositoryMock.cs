@@ -31,9 +31,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
         /// </summary>
         private static UserInfo CreateAdminUser()
         {
-            UserInfo user = new UserInfo(Checks.hIexe1p8v(1084), DateTime.Now, true);
-
-            return user;
+            return new UserInfo(Checks.hIexe1p8v(1084), DateTime.Now, true);
         }
 
         /// <summary>
@@ -43,10 +41,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
         /// </summary>
         private IEnumerable<UserInfo> GetUsers()
         {
-            {
-                var xadmin = CreateAdminUser();
-                yield return xadmin;
-            }
+            yield return CreateAdminUser();
         }
 
         /// <summary>
