@@ -272,7 +272,7 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
             if (initialized != null)
             {
                 initialized.Close();
-                // Nulled so Dispose afterwards does not close the handle again.
+                // Nulled so a later Shutdown or Dispose does not close the handle again.
                 initialized = null;
             }
         }
@@ -287,11 +287,6 @@ namespace Ralsatra.ApplicationFramework.TestSupport.Mocks
             if (!disposed)
             {
                 this.Shutdown();
-
-                if (this.initialized != null)
-                {
-                    this.initialized.Close();
-                }
 
                 disposed = true;
                 GC.SuppressFinalize(this);
